@@ -21,7 +21,7 @@ public class ruceSkript : MonoBehaviour {
         if(col.tag == "Player")
         {   
             // The first hit lands at once with zero delay, then repeats every 2 seconds until the
-            // player leaves the trigger.
+            // player leaves the trigger or the hands die.
             InvokeRepeating("dmg", 0, 2);
         }
     }
@@ -50,6 +50,7 @@ public class ruceSkript : MonoBehaviour {
             // The flag keeps later hits from spawning the effect again once health is at or below
             // zero.
             dead = true;
+            CancelInvoke("dmg");
             transform.parent.gameObject.SetActive(false);
             // The effect appears one unit above the parent and keeps the prefab's own rotation.
             Instantiate(partikly, transform.parent.transform.position + new Vector3(0,1,0), partikly.transform.rotation);        
