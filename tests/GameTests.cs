@@ -21,7 +21,11 @@ public class GameTests
         Time.Advance(5);
         scene.hands.SendMessage("OnTriggerExit", player);
         Time.Advance(2);
-        Assert.Equal("90|80|70|", Printed());
+        scene.hands.SendMessage("OnTriggerEnter", player);
+        Time.Advance(1);
+        scene.hands.Damage(1000);
+        Time.Advance(4);
+        Assert.Equal("90|80|70|60|0|", Printed());
     }
 
     [Fact]
